@@ -7,6 +7,7 @@ using System.Collections;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 using TalroDor.BallX;
+using MyClassLibrary;
 
 /// <summary>
 /// Board-clear reward popup. It grants one diamond on close or timeout, or two after a watched

@@ -146,10 +146,12 @@ using MyClassLibrary;
 				switch(_reward._rewardType)
 				{
 					case RewardType.Bomb:
+						Utils.AddBomb(_reward._rewardNumber);
 						Model_ShopEffect.GetInstance().Show(ItemType.bomb,_reward._rewardNumber);
 					break;
 					
 					case RewardType.Diamond:
+						Utils.AddCoins(_reward._rewardNumber);
 						Model_ShopEffect.GetInstance().Show(ItemType.diamond,_reward._rewardNumber);
 					break;
 				}

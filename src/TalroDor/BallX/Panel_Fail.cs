@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
 using TalroDor.BallX;
+using MyClassLibrary;
 
 /***************************************
 *描述：失败面板

@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TalroDor.BallX;
+using MyClassLibrary;
 
 /***************************************
 *描述：开始面板

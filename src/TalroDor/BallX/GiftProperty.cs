@@ -1,0 +1,9 @@
+using System;
+
+namespace TalroDor.BallX
+{
+    [Serializable]
+    public class GiftProperty
+    {
+    }
+}

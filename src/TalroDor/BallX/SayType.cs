@@ -1,0 +1,8 @@
+namespace TalroDor.BallX
+{
+    public enum SayType
+    {
+        ball,
+        gold
+    }
+}
