@@ -117,6 +117,19 @@ namespace TalroDor.BallX.Example
         /// </summary>
         public static void Click(string path)
         {
+            Transform target = Find(path);
+            if (target == null || !target.gameObject.activeInHierarchy)
+            {
+                throw new ArgumentException("no active object " + path);
+            }
+            Host.Click(target.gameObject);
+        }
+
+        /// <summary>
+        /// The object at the path under an active root, active or not; null when there is none.
+        /// </summary>
+        public static Transform Find(string path)
+        {
             string[] names = path.Split('/');
             GameObject root = GameObject.Find(names[0]);
             Transform target = root == null ? null : root.transform;
@@ -124,11 +137,7 @@ namespace TalroDor.BallX.Example
             {
                 target = target.Find(names[i]);
             }
-            if (target == null || !target.gameObject.activeInHierarchy)
-            {
-                throw new ArgumentException("no active object " + path);
-            }
-            Host.Click(target.gameObject);
+            return target;
         }
 
         public static void Wait(float seconds)
