@@ -161,14 +161,14 @@ namespace TalroDor.BallX.Example
                 if (panel.gameObject.activeSelf)
                 {
                     List<string> texts = new List<string>();
-                    Texts(panel, texts);
+                    Texts(panel, string.Empty, texts);
                     lines.Add("  " + panel.name + (texts.Count > 0 ? " | " + string.Join(" | ", texts) : string.Empty));
                 }
             }
             return string.Join(Environment.NewLine, lines);
         }
 
-        static void Texts(Transform parent, List<string> texts)
+        static void Texts(Transform parent, string path, List<string> texts)
         {
             for (int i = 0; i < parent.childCount; i++)
             {
@@ -180,9 +180,9 @@ namespace TalroDor.BallX.Example
                 Text text = child.GetComponent<Text>();
                 if (text != null && text.text != string.Empty)
                 {
-                    texts.Add(child.name + ": " + text.text.Replace("\n", " / "));
+                    texts.Add(path + child.name + ": " + text.text.Replace("\n", " / "));
                 }
-                Texts(child, texts);
+                Texts(child, path + child.name + "/", texts);
             }
         }
     }
