@@ -27,11 +27,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         {
             return value._value + 1;
         }
-
-        public override string ToString()
-        {
-            return _value.ToString();
-        }
     }
 
     public struct ObscuredFloat
@@ -51,11 +46,6 @@ namespace CodeStage.AntiCheat.ObscuredTypes
         public static implicit operator float(ObscuredFloat value)
         {
             return value._value;
-        }
-
-        public override string ToString()
-        {
-            return _value.ToString();
         }
     }
 

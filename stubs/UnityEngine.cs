@@ -29,20 +29,6 @@ namespace UnityEngine
             return original;
         }
 
-        public static void Destroy(Object obj)
-        {
-            GameObject go = obj as GameObject;
-            if (go != null)
-            {
-                go.DestroyAll();
-            }
-            else if (obj is Component)
-            {
-                ((Component)obj).gameObject.components.Remove((Component)obj);
-                obj.destroyed = true;
-            }
-        }
-
         /// <summary>
         /// As in Unity, a destroyed object equals null.
         /// </summary>
@@ -450,11 +436,6 @@ namespace UnityEngine
         public static Color white
         {
             get { return new Color(1, 1, 1, 1); }
-        }
-
-        public override string ToString()
-        {
-            return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
         }
     }
 
