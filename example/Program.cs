@@ -45,12 +45,12 @@ namespace TalroDor.BallX.Example
         /// </summary>
         public static void Build()
         {
-            GameObject game = Make("GameManager", null, typeof(GameManager), typeof(Model_Grid), typeof(LogicGame));
-            GameObject managers = Make("Managers", null, typeof(ItemManager), typeof(ColorManager), typeof(DataShop), typeof(AchievementManager), typeof(Rate));
             GameObject ui = Make("UI", null);
-
-            GameManager gameManager = game.GetComponent<GameManager>();
+            GameObject game = Make("GameManager", null, typeof(Model_Grid), typeof(LogicGame));
+            GameManager gameManager = game.AddComponent<GameManager>();
             gameManager.UILayer = (RectTransform)ui.transform;
+            Host.Fill(game);
+            GameObject managers = Make("Managers", null, typeof(ItemManager), typeof(ColorManager), typeof(DataShop), typeof(AchievementManager), typeof(Rate));
             gameManager.isShowAchievement = true;
             gameManager.isUseInterstitialAds = true;
 
