@@ -16,6 +16,7 @@ namespace TalroDor.BallX.Tests
             ItemManager items = ItemManager.instance;
             Assert.Equal(Utils.VAULE_SHOOT_DELAY, (float)items.shootDelay);
             Assert.Equal(0, (int)items.extraShootBallStartGame);
+            Assert.Equal(1f, Time.timeScale);
 
             Utils.currentBallType = 2;
             items.UpdateEquipItem();
