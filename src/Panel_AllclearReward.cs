@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using System.Collections;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
+using System.Globalization;
 using TalroDor.BallX;
 using MyClassLibrary;
 
@@ -78,7 +79,7 @@ public class Panel_AllClearReward : PanelCore {
         }
         else
         {
-            lastSaveTime = DateTime.Parse(s);
+            lastSaveTime = DateTime.Parse(s, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
                 getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
@@ -87,7 +88,7 @@ public class Panel_AllClearReward : PanelCore {
         getTimes--;
         // The time is rewritten on every grant, so the one-day window counts from the latest
         // grant.
-        ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString());
+        ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
         ObscuredPrefs.SetInt(saveGetTimesID, getTimes);
         ObscuredPrefs.Save();
     }
@@ -194,18 +195,18 @@ public class Panel_AllClearReward : PanelCore {
         {
             getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
 
-            ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString());
+            ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
             ObscuredPrefs.SetInt(saveGetTimesID, getTimes);
             ObscuredPrefs.Save();
         }
         else
         {
-            lastSaveTime = DateTime.Parse(saveTime);
+            lastSaveTime = DateTime.Parse(saveTime, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
                 getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
 
-                ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString());
+                ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 ObscuredPrefs.SetInt(saveGetTimesID, getTimes);
                 ObscuredPrefs.Save();
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using TalroDor.BallX.Example;
 using UnityEngine;
@@ -73,15 +74,17 @@ namespace TalroDor.BallX.Tests
         [Fact]
         public void RewardOpensOnlyWhileTodaysGrantsRemain()
         {
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             for (int i = 0; i < Utils.VAULE_ALLCLEAR_MAXTIME; i++)
             {
                 Panel_AllClearReward.GetInstance().Show();
                 Scene.Click("UI/Panel_AllClearReward/_closeButtonImg");
             }
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             Panel_AllClearReward.GetInstance().Show();
             Assert.False(Obj("UI/Panel_AllClearReward").activeSelf);
 
-            ObscuredPrefs.SetString("Panel_AllClearReward_saveLastTimeID", DateTime.Now.AddDays(-1).ToString());
+            ObscuredPrefs.SetString("Panel_AllClearReward_saveLastTimeID", DateTime.Now.AddDays(-1).ToString(CultureInfo.InvariantCulture));
             Panel_AllClearReward.GetInstance().Show();
             Assert.True(Obj("UI/Panel_AllClearReward").activeSelf);
         }

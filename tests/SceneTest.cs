@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using TalroDor.BallX;
 using TalroDor.BallX.Example;
@@ -18,6 +19,7 @@ namespace TalroDor.BallX.Tests
     {
         protected readonly StringWriter printed = new StringWriter();
         private readonly TextWriter _console = Console.Out;
+        private readonly CultureInfo _culture = CultureInfo.CurrentCulture;
 
         protected SceneTest()
         {
@@ -33,6 +35,7 @@ namespace TalroDor.BallX.Tests
         public void Dispose()
         {
             Console.SetOut(_console);
+            CultureInfo.CurrentCulture = _culture;
         }
 
         /// <summary>
