@@ -26,7 +26,7 @@ namespace TalroDor.BallX.Tests
 
             Assert.Equal(1, ObscuredPrefs.GetInt("SoundNums", 0));
             Assert.Equal(40, ObscuredPrefs.GetInt("BallNums", 0));
-            Assert.Equal(0, _manager.Check(AchievementType._ballNums));
+            Assert.Equal(40, _manager.Check(AchievementType._ballNums));
             Assert.True(Cell(1).isFinish);
             Assert.Equal("finish", Utils.achievementList[0]);
             Assert.Equal(1, _manager.Check(AchievementType._finishAll));
@@ -95,7 +95,6 @@ namespace TalroDor.BallX.Tests
         public void PlayDateIsTrueOnceADayAndBossIdsAreRemembered()
         {
             Assert.True(_manager.PlayDate());
-            _manager.Init();
             Assert.False(_manager.PlayDate());
 
             Assert.True(_manager.IsBossDifference(9));

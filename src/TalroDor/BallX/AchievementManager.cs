@@ -140,7 +140,7 @@ namespace TalroDor.BallX
         /// <summary>
         /// Raises the counter for the type, stores it, checks the cells against the new count and
         /// then flushes storage. For _ballNums the passed value is stored as the total instead of
-        /// being incremented, and the in-memory field is left as loaded.
+        /// being incremented.
         /// </summary>
         public void Add(AchievementType _achievementType, int balls = 0)
         {
@@ -159,6 +159,7 @@ namespace TalroDor.BallX
                     ObscuredPrefs.SetInt(BLOCK_TEN, balls);
                     break;
                 case AchievementType._ballNums:
+                    _ballNums = balls;
                     ObscuredPrefs.SetInt(BALLNUMS, balls);
                     break;
                 case AchievementType._boomNums:
@@ -353,13 +354,14 @@ namespace TalroDor.BallX
 
         /// <summary>
         /// Returns true when today's date string, in the current culture's format, differs from the
-        /// one loaded by Init, and stores today's date. The field itself is not changed here.
+        /// last one seen, and stores today's date.
         /// </summary>
         public bool PlayDate()
         {
             String result = DateTime.Today.ToString();
             if (_lastDate != (ObscuredString)result)
             {
+                _lastDate = result;
                 ObscuredPrefs.SetString(LASTDATE, result);
                 ObscuredPrefs.Save();
                 return true;
