@@ -131,7 +131,7 @@ namespace TalroDor.BallX
                             extraShootBallStartGame += effectProperty.value;
                             if (extraShootBallStartGame > 0)
                             {
-                                LogicGame.GetInstance().AddExtraShootBall(extraShootBallStartGame);
+                                LogicGame.GetInstance().AddExtraShootBall(effectProperty.value);
                                 Model_SayBubble.ShowTip(SayType.ball, extraShootBallStartGame);
                                 if (LogicGame.GetInstance().isStable)
                                 {
