@@ -75,14 +75,14 @@ public class Panel_AllClearReward : PanelCore {
 
         if (s == string.Empty)
         {
-            getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
+            getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
         }
         else
         {
             lastSaveTime = DateTime.Parse(s, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
-                getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
+                getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
             }
         }
         getTimes--;
@@ -193,7 +193,7 @@ public class Panel_AllClearReward : PanelCore {
 
         if (saveTime == string.Empty)
         {
-            getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
+            getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
 
             ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
             ObscuredPrefs.SetInt(saveGetTimesID, getTimes);
@@ -204,7 +204,7 @@ public class Panel_AllClearReward : PanelCore {
             lastSaveTime = DateTime.Parse(saveTime, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
-                getTimes = (int)Utils.VAULE_ALLCLEAR_MAXTIME;
+                getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
 
                 ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 ObscuredPrefs.SetInt(saveGetTimesID, getTimes);

@@ -104,33 +104,33 @@ namespace TalroDor.BallX
         /// </summary>
         public void Init()
         {
-            _turn = (ObscuredInt)ObscuredPrefs.GetInt(TURN, 0);
+            _turn = ObscuredPrefs.GetInt(TURN, 0);
             // A stored turn count of 0 is raised to 1 in memory only. Nothing is written back
             // here.
             if (_turn == 0)
             {
                 _turn++;
             }
-            _block_Five = (ObscuredInt)ObscuredPrefs.GetInt(BLOCK_FIVE, 0);
-            _block_Ten = (ObscuredInt)ObscuredPrefs.GetInt(BLOCK_TEN, 0);
-            _playTimes = (ObscuredInt)ObscuredPrefs.GetInt(PLAYTIMES, 0);
-            _ballNums = (ObscuredInt)ObscuredPrefs.GetInt(BALLNUMS, 0);
-            _bossNums = (ObscuredInt)ObscuredPrefs.GetInt(BOSSNUMS, 0);
-            _tryNums = (ObscuredInt)ObscuredPrefs.GetInt(TRYNUMS, 0);
-            _boomNums = (ObscuredInt)ObscuredPrefs.GetInt(BOOMNUMS, 0);
-            _killRowsNums = (ObscuredInt)ObscuredPrefs.GetInt(KILLROWSNUMS, 0);
-            _killRowsNums_Single = (ObscuredInt)ObscuredPrefs.GetInt(KILLROWSNUMS_SINGLE, 0);
-            _soundNums = (ObscuredInt)ObscuredPrefs.GetInt(SOUNDNUMS, 0);
-            _finishAll = (ObscuredInt)ObscuredPrefs.GetInt(FINISHALL, 0);
+            _block_Five = ObscuredPrefs.GetInt(BLOCK_FIVE, 0);
+            _block_Ten = ObscuredPrefs.GetInt(BLOCK_TEN, 0);
+            _playTimes = ObscuredPrefs.GetInt(PLAYTIMES, 0);
+            _ballNums = ObscuredPrefs.GetInt(BALLNUMS, 0);
+            _bossNums = ObscuredPrefs.GetInt(BOSSNUMS, 0);
+            _tryNums = ObscuredPrefs.GetInt(TRYNUMS, 0);
+            _boomNums = ObscuredPrefs.GetInt(BOOMNUMS, 0);
+            _killRowsNums = ObscuredPrefs.GetInt(KILLROWSNUMS, 0);
+            _killRowsNums_Single = ObscuredPrefs.GetInt(KILLROWSNUMS_SINGLE, 0);
+            _soundNums = ObscuredPrefs.GetInt(SOUNDNUMS, 0);
+            _finishAll = ObscuredPrefs.GetInt(FINISHALL, 0);
 
-            _lookVideo = (ObscuredInt)ObscuredPrefs.GetInt(LOOKVIDEO, 0);
+            _lookVideo = ObscuredPrefs.GetInt(LOOKVIDEO, 0);
 
-            _lookVideo_Hide = (ObscuredBool)ObscuredPrefs.GetBool(LOOKVIDEO_HIDE, true);
-            _killRowsNums_Single_Hide = (ObscuredBool)ObscuredPrefs.GetBool(KILLROWSNUMS_SINGLE_HIDE, true);
-            _bossNums_Hide = (ObscuredBool)ObscuredPrefs.GetBool(BOSSNUMS_HIDE, true);
+            _lookVideo_Hide = ObscuredPrefs.GetBool(LOOKVIDEO_HIDE, true);
+            _killRowsNums_Single_Hide = ObscuredPrefs.GetBool(KILLROWSNUMS_SINGLE_HIDE, true);
+            _bossNums_Hide = ObscuredPrefs.GetBool(BOSSNUMS_HIDE, true);
 
-            _lastDate = (ObscuredString)ObscuredPrefs.GetString(LASTDATE, string.Empty);
-            _bossId = (ObscuredString)ObscuredPrefs.GetString(BOSSID,string.Empty);
+            _lastDate = ObscuredPrefs.GetString(LASTDATE, string.Empty);
+            _bossId = ObscuredPrefs.GetString(BOSSID,string.Empty);
         }
 
         private static readonly string LASTDATE = "LASTDATE";
@@ -290,43 +290,43 @@ namespace TalroDor.BallX
             switch (_achievementType)
             {
                 case AchievementType._turn:
-                    num = (int)_turn;
+                    num = _turn;
                     break;
                 case AchievementType._block_Five:
-                    num = (int)_block_Five;
+                    num = _block_Five;
                     break;
                 case AchievementType._block_Ten:
-                    num = (int)_block_Ten;
+                    num = _block_Ten;
                     break;
                 case AchievementType._lookVideo_Single:
-                    num = (int)_lookVideo;
+                    num = _lookVideo;
                     break;
                 case AchievementType._ballNums:
-                    num = (int)_ballNums;
+                    num = _ballNums;
                     break;
                 case AchievementType._boomNums:
-                    num = (int)_boomNums;
+                    num = _boomNums;
                     break;
                 case AchievementType._bossNums:
-                    num = (int)_bossNums;
+                    num = _bossNums;
                     break;
                 case AchievementType._playTimes:
-                    num = (int)_playTimes;
+                    num = _playTimes;
                     break;
                 case AchievementType._soundNums:
-                    num = (int)_soundNums;
+                    num = _soundNums;
                     break;
                 case AchievementType._tryNums:
-                    num = (int)_tryNums;
+                    num = _tryNums;
                     break;
                 case AchievementType._killRowsNums:
-                    num = (int)_killRowsNums;
+                    num = _killRowsNums;
                     break;
                 case AchievementType._killRowsNums_Single:
-                    num = (int)_killRowsNums_Single;
+                    num = _killRowsNums_Single;
                     break;
                 case AchievementType._finishAll:
-                    num = (int)_finishAll;
+                    num = _finishAll;
                     break;
             }
             isFinish(_achievementType, (int)num,false);
@@ -359,7 +359,7 @@ namespace TalroDor.BallX
         public bool PlayDate()
         {
             String result = DateTime.Today.ToString();
-            if (_lastDate != (ObscuredString)result)
+            if (_lastDate != result)
             {
                 _lastDate = result;
                 ObscuredPrefs.SetString(LASTDATE, result);

@@ -86,7 +86,7 @@ using MyClassLibrary;
 
 				// A state of "receive" is left as it is, so a reward already claimed never turns
 				// claimable again.
-				_achievementState = (string)Utils.achievementList[_index-1];
+				_achievementState = Utils.achievementList[_index-1];
 				Debug.Log("状态--****"+_achievementState);
 				if(_achievementState != "receive")
 				{
@@ -177,7 +177,7 @@ using MyClassLibrary;
 					return;
 				}
 
-				_achievementState = (string)Utils.achievementList[_index - 1];
+				_achievementState = Utils.achievementList[_index - 1];
 			
 				// Any state other than "finish" or "receive" counts as still in progress.
 				switch(_achievementState)
