@@ -56,9 +56,7 @@ public class Panel_Help : PanelCore {
     protected override void OnClose()
     {
         base.OnClose();
-        Panel_Pause in_panel_pause = Panel_Pause.GetInstance();
-        Color temp = new Color(0, 0, 0, 0.9f);
-        in_panel_pause._bgImg.color = temp;
+        Panel_Pause.GetInstance()._bgImg.color = new Color(0, 0, 0, 0.9f);
 
         Debug.Log("afdsfadsfas");
     }
