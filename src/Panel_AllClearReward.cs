@@ -68,21 +68,21 @@ public class Panel_AllClearReward : PanelCore {
 
 
         // Daily allowance. An empty saved time, or one at least a day old, resets the count to
-        // Utils.VAULE_ALLCLEAR_MAXTIME before this grant is taken off. For example, a maximum of 3
+        // Utils.VALUE_ALLCLEAR_MAXTIME before this grant is taken off. For example, a maximum of 3
         // leaves 2.
         getTimes = ObscuredPrefs.GetInt(saveGetTimesID, 0);
         string s = ObscuredPrefs.GetString(saveLastTimeID, string.Empty);
 
         if (s == string.Empty)
         {
-            getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
+            getTimes = Utils.VALUE_ALLCLEAR_MAXTIME;
         }
         else
         {
             lastSaveTime = DateTime.Parse(s, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
-                getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
+                getTimes = Utils.VALUE_ALLCLEAR_MAXTIME;
             }
         }
         getTimes--;
@@ -193,7 +193,7 @@ public class Panel_AllClearReward : PanelCore {
 
         if (saveTime == string.Empty)
         {
-            getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
+            getTimes = Utils.VALUE_ALLCLEAR_MAXTIME;
 
             ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
             ObscuredPrefs.SetInt(saveGetTimesID, getTimes);
@@ -204,7 +204,7 @@ public class Panel_AllClearReward : PanelCore {
             lastSaveTime = DateTime.Parse(saveTime, CultureInfo.InvariantCulture);
             if ((DateTime.Now - lastSaveTime).Days >= 1)
             {
-                getTimes = Utils.VAULE_ALLCLEAR_MAXTIME;
+                getTimes = Utils.VALUE_ALLCLEAR_MAXTIME;
 
                 ObscuredPrefs.SetString(saveLastTimeID, DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 ObscuredPrefs.SetInt(saveGetTimesID, getTimes);

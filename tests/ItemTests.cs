@@ -14,7 +14,7 @@ namespace TalroDor.BallX.Tests
         public void EquippedSkinGivesItsBonusesAndShowsOnThePlayer()
         {
             ItemManager items = ItemManager.instance;
-            Assert.Equal(Utils.VAULE_SHOOT_DELAY, (float)items.shootDelay);
+            Assert.Equal(Utils.VALUE_SHOOT_DELAY, (float)items.shootDelay);
             Assert.Equal(0, (int)items.extraShootBallStartGame);
             Assert.Equal(1f, Time.timeScale);
 
@@ -22,7 +22,7 @@ namespace TalroDor.BallX.Tests
             items.UpdateEquipItem();
             Assert.Equal(2, (int)items.extraShootBallStartGame);
             Assert.Equal(1, (int)items.extraShootBallEachTurn);
-            Assert.Equal(Utils.VAULE_SHOOT_DELAY, (float)items.shootDelay);
+            Assert.Equal(Utils.VALUE_SHOOT_DELAY, (float)items.shootDelay);
 
             Utils.currentBallType = 3;
             items.UpdateEquipItem();

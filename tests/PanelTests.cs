@@ -75,7 +75,7 @@ namespace TalroDor.BallX.Tests
         public void RewardOpensOnlyWhileTodaysGrantsRemain()
         {
             CultureInfo.CurrentCulture = new CultureInfo("en-US");
-            for (int i = 0; i < Utils.VAULE_ALLCLEAR_MAXTIME; i++)
+            for (int i = 0; i < Utils.VALUE_ALLCLEAR_MAXTIME; i++)
             {
                 Panel_AllClearReward.GetInstance().Show();
                 Scene.Click("UI/Panel_AllClearReward/_closeButtonImg");

@@ -17,7 +17,7 @@ namespace TalroDor.BallX.Tests
 
             Assert.NotNull(PoolManager.Pools["pool"]);
             Assert.Equal(40, Utils.currentGold);
-            Assert.Equal(Utils.VAULE_SHOOT_DELAY * 0.8f, (float)ItemManager.instance.shootDelay, 4);
+            Assert.Equal(Utils.VALUE_SHOOT_DELAY * 0.8f, (float)ItemManager.instance.shootDelay, 4);
             Assert.Equal("PLAY", Txt("UI/Panel_Open/m_playText"));
             Assert.Equal("v " + Application.version, Txt("UI/Panel_Open/_version"));
             Assert.True(SoundManager.GetInstance().FindSound("Music"));

@@ -35,8 +35,8 @@ namespace TalroDor.BallX
             m_turnTimeScale = 0;
             ChangeTimeScale(m_turnTimeScale);
             //init
-            Time.timeScale = Utils.VAULE_TIME_SCALE;
-            shootDelay = Utils.VAULE_SHOOT_DELAY;
+            Time.timeScale = Utils.VALUE_TIME_SCALE;
+            shootDelay = Utils.VALUE_SHOOT_DELAY;
             extraShootBallStartGame = 0;
             extraShootBallEachTurn = 0;
         }
@@ -56,12 +56,12 @@ namespace TalroDor.BallX
         }
 
         /// <summary>
-        /// The value is a percentage added to the base speed, e.g. 20 gives 1.2 × VAULE_TIME_SCALE
+        /// The value is a percentage added to the base speed, e.g. 20 gives 1.2 × VALUE_TIME_SCALE
         /// and 0 gives the base.
         /// </summary>
         public void ChangeTimeScale(float equipItemPropertyValue)
         {
-            Time.timeScale = Utils.VAULE_TIME_SCALE * (1 + 0.01f * equipItemPropertyValue);
+            Time.timeScale = Utils.VALUE_TIME_SCALE * (1 + 0.01f * equipItemPropertyValue);
         }
 
         public void InitData()
@@ -89,7 +89,7 @@ namespace TalroDor.BallX
                     switch (effectProperty.type)
                     {
                         case ItemEffectType.shoot_rate:
-                            shootDelay = Utils.VAULE_SHOOT_DELAY * (1f - 0.01f * effectProperty.value);
+                            shootDelay = Utils.VALUE_SHOOT_DELAY * (1f - 0.01f * effectProperty.value);
                             break;
                         case ItemEffectType.extra_balls_game_star:
                             extraShootBallStartGame += effectProperty.value;
@@ -125,7 +125,7 @@ namespace TalroDor.BallX
                     switch (effectProperty.type)
                     {
                         case ItemEffectType.shoot_rate:
-                            shootDelay = Utils.VAULE_SHOOT_DELAY * (1f - 0.01f * effectProperty.value);
+                            shootDelay = Utils.VALUE_SHOOT_DELAY * (1f - 0.01f * effectProperty.value);
                             break;
                         case ItemEffectType.extra_balls_game_star:
                             extraShootBallStartGame += effectProperty.value;

@@ -184,10 +184,10 @@ namespace TalroDor.BallX
         /// <summary>
         /// 结束游戏
         /// </summary>
-        public void OpenPanel(int currentScore,int bestSocre)
+        public void OpenPanel(int currentScore,int bestScore)
         {
             //成绩显示
-            _bestTxt.text = ""+bestSocre;
+            _bestTxt.text = ""+bestScore;
             _currentTxt.text = "" + currentScore;
 
             LeaderboardManager.GetInstance().UpdateScore(currentScore);

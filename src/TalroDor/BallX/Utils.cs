@@ -8,10 +8,10 @@ namespace TalroDor.BallX
     public static class Utils
     {
         public const string NOADS_PRODUCT_ID = "noads";
-        public const float VAULE_TIME_SCALE = 1f;
-        public const float VAULE_SHOOT_DELAY = 0.1f;
+        public const float VALUE_TIME_SCALE = 1f;
+        public const float VALUE_SHOOT_DELAY = 0.1f;
         //每天全清奖励次数
-        public const int VAULE_ALLCLEAR_MAXTIME = 3;
+        public const int VALUE_ALLCLEAR_MAXTIME = 3;
 
         private static readonly string GOLD = "Gold";
         private static readonly string BALLTYPE = "BallType";
